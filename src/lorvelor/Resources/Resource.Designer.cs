@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("LORVELOR.Resource", IsApplication = true)]
+
 namespace LORVELOR
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
@@ -119,7 +121,7 @@ namespace LORVELOR
             public const int ProgressbarID = 2131230740;
             
             // aapt resource value: 0x7f090002
-            public const int btnClose = 2131230722;
+            public const int buttonClose = 2131230722;
             
             // aapt resource value: 0x7f090016
             public const int btnFeedback = 2131230742;
@@ -170,10 +172,10 @@ namespace LORVELOR
             public const int txtcomments = 2131230735;
             
             // aapt resource value: 0x7f090000
-            public const int txtde2s = 2131230720;
+            public const int titleCard = 2131230720;
             
             // aapt resource value: 0x7f090001
-            public const int txtdes = 2131230721;
+            public const int txtDescription = 2131230721;
             
             // aapt resource value: 0x7f09000d
             public const int txtemail = 2131230733;
@@ -185,10 +187,13 @@ namespace LORVELOR
             public const int video_player_view = 2131230739;
             
             // aapt resource value: 0x7f090018
-            public const int wvid = 2131230744;
+            public const int webRules = 2131230744;
             
             // aapt resource value: 0x7f090019
             public const int contentFrame = 2131230745;
+            
+            // aapt resource value: 0x7f09001a
+            public const int rules_label = 2131230746;
             
             static Id()
             {
@@ -204,7 +209,7 @@ namespace LORVELOR
         {
             
             // aapt resource value: 0x7f030000
-            public const int DescriptionDialog = 2130968576;
+            public const int Description_Card_Dialog = 2130968576;
             
             // aapt resource value: 0x7f030001
             public const int DisplayCard = 2130968577;
@@ -222,7 +227,7 @@ namespace LORVELOR
             public const int Main = 2130968581;
             
             // aapt resource value: 0x7f030006
-            public const int Rules = 2130968582;
+            public const int age_rules = 2130968582;
             
             // aapt resource value: 0x7f030007
             public const int zxingscanneractivitylayout = 2130968583;

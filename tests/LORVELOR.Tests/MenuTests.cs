@@ -1,0 +1,70 @@
+using Device;
+using LORVELOR;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace LORVELOR.Tests
+{
+    public class MenuTests
+    {
+        // A phone with the app just started, as a new process has it.
+        internal static Phone Start()
+        {
+            InitialScreen.language = 0;
+            InitialScreen.ban = null;
+            return new Phone();
+        }
+
+        [Fact]
+        public void StartShowsTheSplashThenTheArabicMenu()
+        {
+            using Phone phone = Start();
+            Assert.Contains("[InitialScreen]\n  BtnArabic Button \"English\"", phone.Screen());
+            string menu = phone.Do("wait 3");
+            Assert.Contains("[MainActivity]", menu);
+            Assert.Contains("btnrules ImageButton image Rulesbtn_A", menu);
+            Assert.Contains("btnFeedback ImageButton image FeebackBtn_A", menu);
+            Assert.Contains("myButton ImageButton image scanbtn_A", menu);
+            Assert.DoesNotContain("[InitialScreen]", phone.Do("back"));
+        }
+
+        [Fact]
+        public void EnglishTurnsTheMenuAndTheRulesToEnglish()
+        {
+            using Phone phone = Start();
+            phone.Do("tap BtnArabic");
+            string menu = phone.Do("wait 3");
+            Assert.Contains("btnrules ImageButton image Rulesbtn\n", menu);
+            Assert.Contains("btnFeedback ImageButton image FeebackBtn\n", menu);
+            Assert.Contains("myButton ImageButton image scanbtn\n", menu);
+            string rules = phone.Do("tap btnrules");
+            Assert.Contains("webRules WebView page: You must collect 3-5 complete sets", rules);
+            Assert.Contains("rules_label TextView \"Rules\"", rules);
+        }
+
+        [Fact]
+        public void RulesShowTheArabicPageAndBackReturnsToTheMenu()
+        {
+            using Phone phone = Start();
+            phone.Do("wait 3");
+            string rules = phone.Do("tap btnrules");
+            Assert.Contains("[rules]", rules);
+            Assert.Contains("webRules WebView page: .يجب عليك جمع ٣-٥ مجموعات كاملة", rules);
+            Assert.Contains("rules_label TextView \"القوانين\" font Font/29LT Bukra Regular.otf", rules);
+            Assert.StartsWith("[MainActivity]", phone.Do("back"));
+        }
+
+        [Fact]
+        public void ScanOpensTheSlideshowSixSecondsLater()
+        {
+            using Phone phone = Start();
+            phone.Do("wait 3");
+            Assert.Contains("camera: scanning", phone.Do("tap myButton"));
+            Assert.StartsWith("[MainActivity]", phone.Do("wait 5"));
+            string flip = phone.Do("wait 2");
+            Assert.StartsWith("[FlipView]", flip);
+            Assert.Contains("audio: newaudio playing, looping", flip);
+        }
+    }
+}
