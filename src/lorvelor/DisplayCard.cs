@@ -78,7 +78,7 @@ namespace LORVELOR
                 {
                     name = cc[indexpage].CardName;
                 }
-                LikeandDislike("http://mobileapp.cardservice.example/Service.svc/Send_likes_dislikes/" + id + "/" + name + "/1/0", 1);
+                LikeandDislike(InitialScreen.service + "/Service.svc/Send_likes_dislikes/" + id + "/" + name + "/1/0", 1);
             }
         }
 
@@ -98,7 +98,7 @@ namespace LORVELOR
                 {
                     name = cc[indexpage].CardName;
                 }
-                LikeandDislike("http://mobileapp.cardservice.example/Service.svc/Send_likes_dislikes/" + id + "/" + name + "/0/1", 0);
+                LikeandDislike(InitialScreen.service + "/Service.svc/Send_likes_dislikes/" + id + "/" + name + "/0/1", 0);
             }
         }
 

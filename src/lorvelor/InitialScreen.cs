@@ -25,6 +25,7 @@ namespace LORVELOR
         Button btn_Arb;
       
         public static List<Get_Card> ban = null;
+        public static string service = Environment.GetEnvironmentVariable("CARD_SERVICE") ?? "http://mobileapp.cardservice.example";
        
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -46,7 +47,7 @@ namespace LORVELOR
 
         public async void Getbanners()
         {
-            string Url = "http://mobileapp.cardservice.example/service.svc/Get_Cardimages";
+            string Url = service + "/service.svc/Get_Cardimages";
             
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url);

@@ -1,5 +1,8 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using Device;
-using LORVELOR;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -8,6 +11,25 @@ namespace LORVELOR.Tests
 {
     public class MenuTests
     {
+        internal static int CardPort;
+
+        // The settings point the app at the stand-ins' free loopback ports before its statics are read.
+        [ModuleInitializer]
+        internal static void Settings()
+        {
+            CardPort = FreePort();
+            Environment.SetEnvironmentVariable("CARD_SERVICE", "http://127.0.0.1:" + CardPort);
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
         // A phone with the app just started, as a new process has it.
         internal static Phone Start()
         {
@@ -17,11 +39,12 @@ namespace LORVELOR.Tests
         }
 
         [Fact]
-        public void StartShowsTheSplashThenTheArabicMenu()
+        public void StartShowsTheSplashThenTheArabicMenuWithNoCardsWhileTheServiceIsDown()
         {
             using Phone phone = Start();
             Assert.Contains("[InitialScreen]\n  BtnArabic Button \"English\"", phone.Screen());
             string menu = phone.Do("wait 3");
+            Assert.Null(InitialScreen.ban);
             Assert.Contains("[MainActivity]", menu);
             Assert.Contains("btnrules ImageButton image Rulesbtn_A", menu);
             Assert.Contains("btnFeedback ImageButton image FeebackBtn_A", menu);
