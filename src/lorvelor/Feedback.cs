@@ -109,7 +109,7 @@ namespace LORVELOR
 
 
                             MailMessage mail = new MailMessage();
-                            SmtpClient smtpServer = new SmtpClient("smtp.gmail.com");
+                            SmtpClient smtpServer = new SmtpClient(Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.gmail.com");
                             mail.From = new MailAddress("feedback@cardservice.example");
 
                             mail.To.Add("feedback@cardservice.example");
@@ -119,7 +119,7 @@ namespace LORVELOR
                             mail.Subject = "Card App Feedback";
                             mail.Body = (str).ToString();
                             mail.IsBodyHtml = true;
-                            smtpServer.Port = 587;
+                            smtpServer.Port = int.Parse(Environment.GetEnvironmentVariable("SMTP_PORT") ?? "587");
                             smtpServer.Credentials = new NetworkCredential("feedback@cardservice.example", "SMTP_PASSWORD_PLACEHOLDER");
                             smtpServer.EnableSsl = true;
                             smtpServer.Send(mail);

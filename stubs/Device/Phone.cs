@@ -3,8 +3,12 @@
 using System;
 using System.Collections.Concurrent;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Security;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -33,6 +37,7 @@ namespace Device
             Platform.Camera = null;
             Platform.Wifi = true;
             Platform.UiThread = this;
+            ServicePointManager.ServerCertificateValidationCallback = Trusted;
             new Thread(Loop) { IsBackground = true, Name = "UI" }.Start();
             Type launcher = Assembly.Load("LORVELOR").GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             Post(_ =>
@@ -41,6 +46,12 @@ namespace Device
                 Platform.Launch(launcher);
             }, null);
         }
+
+        // The phone's trust store also holds the certificate in the SMTP_CERT file, as on a phone where it was installed.
+        static bool Trusted(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors) =>
+            errors == SslPolicyErrors.None || errors == SslPolicyErrors.RemoteCertificateChainErrors
+                && Environment.GetEnvironmentVariable("SMTP_CERT") is string file && File.Exists(file)
+                && certificate.GetRawCertData().AsSpan().SequenceEqual(X509CertificateLoader.LoadCertificateFromFile(file).RawData);
 
         void Loop()
         {

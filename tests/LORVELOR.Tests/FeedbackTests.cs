@@ -1,3 +1,4 @@
+using System;
 using Device;
 using Xunit;
 
@@ -5,6 +6,70 @@ namespace LORVELOR.Tests
 {
     public class FeedbackTests
     {
+        // The Feedback screen with the fields typed in.
+        static Phone Fill(string name, string email, string comments)
+        {
+            Phone phone = MenuTests.Start();
+            phone.Do("wait 3");
+            phone.Do("tap btnFeedback");
+            phone.Do("type txtname " + name);
+            phone.Do("type txtemail " + email);
+            phone.Do("type txtcomments " + comments);
+            return phone;
+        }
+
+        static Smtp.Server Mail() => new Smtp.Server(MenuTests.SmtpPort, Environment.GetEnvironmentVariable("SMTP_CERT"));
+
+        [Fact]
+        public void SendMailsTheFormHtmlEncodedAndClearsIt()
+        {
+            using Smtp.Server mail = Mail();
+            using Phone phone = Fill("Sara <b>", "sara@example.com", "Fun & <b>fast</b>");
+            string sent = phone.Do("tap btnSubmit");
+            Assert.Contains("toast: Mail Send Sucessufully", sent);
+            Assert.Contains("txtname EditText \"\"\n  tvemail", sent);
+            Assert.Contains("txtemail EditText \"\"\n  tccomment", sent);
+            Assert.Contains("txtcomments EditText \"\"\n  btnSubmit", sent);
+            MimeKit.MimeMessage message = Assert.Single(mail.Messages);
+            Assert.Equal("feedback@cardservice.example", message.From.ToString());
+            Assert.Equal("feedback@cardservice.example", message.To.ToString());
+            Assert.Equal("Card App Feedback", message.Subject);
+            Assert.Contains("<td>Sara &lt;b&gt;</td>", message.HtmlBody);
+            Assert.Contains("<td>sara@example.com</td>", message.HtmlBody);
+            Assert.Contains("<td>Fun &amp; &lt;b&gt;fast&lt;/b&gt;</td>", message.HtmlBody);
+        }
+
+        [Fact]
+        public void TheFirstEmptyFieldIsToastedAndNothingIsSent()
+        {
+            using Smtp.Server mail = Mail();
+            foreach (var (name, email, toast) in new[] { ("", "", "Please Enter Name"), ("Sara", "", "Please Enter Email."), ("Sara", "sara@example.com", "Please Enter Comments.") })
+            {
+                using Phone phone = Fill(name, email, "");
+                Assert.Contains("toast: " + toast + "\n", phone.Do("tap btnSubmit"));
+            }
+            Assert.Empty(mail.Messages);
+        }
+
+        [Fact]
+        public void WithNoNetworkNothingIsSent()
+        {
+            using Smtp.Server mail = Mail();
+            using Phone phone = Fill("Sara", "sara@example.com", "Hello");
+            phone.Do("wifi off");
+            Assert.Contains("toast: Internet is not connected \n", phone.Do("tap btnSubmit"));
+            Assert.Empty(mail.Messages);
+        }
+
+        [Fact]
+        public void WithTheMailServerDownTheErrorIsToastedAndTheFieldsKept()
+        {
+            using Phone phone = Fill("Sara", "sara@example.com", "Hello");
+            string failed = phone.Do("tap btnSubmit");
+            Assert.Contains("toast: System.Net.Mail.SmtpException", failed);
+            Assert.Contains("txtcomments EditText \"Hello\"", failed);
+        }
+
         [Fact]
         public void LabelsAreArabicByDefaultAndEnglishAfterTheButton()
         {

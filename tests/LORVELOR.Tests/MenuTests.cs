@@ -11,7 +11,7 @@ namespace LORVELOR.Tests
 {
     public class MenuTests
     {
-        internal static int CardPort;
+        internal static int CardPort, SmtpPort;
 
         // The settings point the app at the stand-ins' free loopback ports before its statics are read.
         [ModuleInitializer]
@@ -19,6 +19,10 @@ namespace LORVELOR.Tests
         {
             CardPort = FreePort();
             Environment.SetEnvironmentVariable("CARD_SERVICE", "http://127.0.0.1:" + CardPort);
+            SmtpPort = FreePort();
+            Environment.SetEnvironmentVariable("SMTP_HOST", "127.0.0.1");
+            Environment.SetEnvironmentVariable("SMTP_PORT", SmtpPort.ToString());
+            Environment.SetEnvironmentVariable("SMTP_CERT", System.IO.Path.GetTempFileName());
         }
 
         static int FreePort()
