@@ -43,8 +43,9 @@ namespace LORVELOR.Tests
         {
             using Phone phone = MenuTests.Start();
             phone.Do("wait 3");
-            phone.Do("tap myButton");
-            string slide = phone.Do("wait 8.5");
+            Assert.Contains("camera: scanning", phone.Do("tap myButton"));
+            Assert.StartsWith("[MainActivity]", phone.Do("wait 5"));
+            string slide = phone.Do("wait 3.5");
             Assert.StartsWith("[FlipView]", slide);
             Assert.Contains("audio: newaudio playing, looping", slide);
             Assert.Contains("imgbanners ImageView bitmap ", slide);

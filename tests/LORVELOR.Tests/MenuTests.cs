@@ -42,6 +42,12 @@ namespace LORVELOR.Tests
             return new Phone();
         }
 
+        static void AssertMenuImages(string menu, string suffix)
+        {
+            foreach (string image in new[] { "btnFeedback ImageButton image FeebackBtn", "btnrules ImageButton image Rulesbtn", "myButton ImageButton image scanbtn" })
+                Assert.Contains(image + suffix + "\n", menu);
+        }
+
         [Fact]
         public void StartShowsTheSplashThenTheArabicMenuWithNoCardsWhileTheServiceIsDown()
         {
@@ -50,9 +56,7 @@ namespace LORVELOR.Tests
             string menu = phone.Do("wait 3");
             Assert.Null(InitialScreen.ban);
             Assert.Contains("[MainActivity]", menu);
-            Assert.Contains("btnrules ImageButton image Rulesbtn_A", menu);
-            Assert.Contains("btnFeedback ImageButton image FeebackBtn_A", menu);
-            Assert.Contains("myButton ImageButton image scanbtn_A", menu);
+            AssertMenuImages(menu, "_A");
             Assert.DoesNotContain("[InitialScreen]", phone.Do("back"));
         }
 
@@ -62,9 +66,7 @@ namespace LORVELOR.Tests
             using Phone phone = Start();
             phone.Do("tap BtnArabic");
             string menu = phone.Do("wait 3");
-            Assert.Contains("btnrules ImageButton image Rulesbtn\n", menu);
-            Assert.Contains("btnFeedback ImageButton image FeebackBtn\n", menu);
-            Assert.Contains("myButton ImageButton image scanbtn\n", menu);
+            AssertMenuImages(menu, "");
             string rules = phone.Do("tap btnrules");
             Assert.Contains("webRules WebView page: You must collect 3-5 complete sets", rules);
             Assert.Contains("rules_label TextView \"Rules\"", rules);
@@ -80,18 +82,6 @@ namespace LORVELOR.Tests
             Assert.Contains("webRules WebView page: .يجب عليك جمع ٣-٥ مجموعات كاملة", rules);
             Assert.Contains("rules_label TextView \"القوانين\" font Font/29LT Bukra Regular.otf", rules);
             Assert.StartsWith("[MainActivity]", phone.Do("back"));
-        }
-
-        [Fact]
-        public void ScanOpensTheSlideshowSixSecondsLater()
-        {
-            using Phone phone = Start();
-            phone.Do("wait 3");
-            Assert.Contains("camera: scanning", phone.Do("tap myButton"));
-            Assert.StartsWith("[MainActivity]", phone.Do("wait 5"));
-            string flip = phone.Do("wait 2");
-            Assert.StartsWith("[FlipView]", flip);
-            Assert.Contains("audio: newaudio playing, looping", flip);
         }
     }
 }
