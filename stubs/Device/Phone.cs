@@ -25,7 +25,6 @@ namespace Device
     {
         readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         int pending;
-        bool off;
         string crash;
 
         public Phone()
@@ -80,7 +79,7 @@ namespace Device
         {
             lock (queue)
             {
-                if (off)
+                if (queue.IsAddingCompleted)
                     return;
                 Interlocked.Increment(ref pending);
                 queue.Add(() => d(state));
@@ -90,10 +89,7 @@ namespace Device
         public void Dispose()
         {
             lock (queue)
-            {
-                off = true;
                 queue.CompleteAdding();
-            }
         }
 
         T OnUiThread<T>(Func<T> work)
