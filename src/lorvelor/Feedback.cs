@@ -56,7 +56,7 @@ namespace LORVELOR
 
 
         }
-        public void AddData()
+        public async void AddData()
         {
             EditText txtname = FindViewById<EditText>(Resource.Id.txtname);
 
@@ -109,7 +109,7 @@ namespace LORVELOR
 
 
                             MailMessage mail = new MailMessage();
-                            SmtpClient smtpServer = new SmtpClient(Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.gmail.com");
+                            SmtpClient smtpServer = new SmtpClient(System.Environment.GetEnvironmentVariable("SMTP_HOST") ?? "smtp.gmail.com");
                             mail.From = new MailAddress("feedback@cardservice.example");
 
                             mail.To.Add("feedback@cardservice.example");
@@ -119,10 +119,10 @@ namespace LORVELOR
                             mail.Subject = "Card App Feedback";
                             mail.Body = (str).ToString();
                             mail.IsBodyHtml = true;
-                            smtpServer.Port = int.Parse(Environment.GetEnvironmentVariable("SMTP_PORT") ?? "587");
-                            smtpServer.Credentials = new NetworkCredential("feedback@cardservice.example", "SMTP_PASSWORD_PLACEHOLDER");
+                            smtpServer.Port = int.Parse(System.Environment.GetEnvironmentVariable("SMTP_PORT") ?? "587");
+                            smtpServer.Credentials = new NetworkCredential("feedback@cardservice.example", System.Environment.GetEnvironmentVariable("SMTP_PASSWORD"));
                             smtpServer.EnableSsl = true;
-                            smtpServer.Send(mail);
+                            await smtpServer.SendMailAsync(mail);
                             Toast.MakeText((Android.App.Application.Context), "Mail Send Sucessufully", ToastLength.Short).Show();
                             txtname.Text = string.Empty;
                             txtemail.Text = string.Empty;

@@ -25,7 +25,7 @@ namespace LORVELOR
         Button btn_Arb;
       
         public static List<Get_Card> ban = null;
-        public static string service = Environment.GetEnvironmentVariable("CARD_SERVICE") ?? "http://mobileapp.cardservice.example";
+        public static string service = System.Environment.GetEnvironmentVariable("CARD_SERVICE") ?? "http://mobileapp.cardservice.example";
        
         protected override void OnCreate(Bundle savedInstanceState)
         {

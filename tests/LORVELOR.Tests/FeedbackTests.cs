@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using Device;
 using Xunit;
 
@@ -25,7 +28,7 @@ namespace LORVELOR.Tests
         {
             using Smtp.Server mail = Mail();
             using Phone phone = Fill("Sara <b>", "sara@example.com", "Fun & <b>fast</b>");
-            string sent = phone.Do("tap btnSubmit");
+            string sent = phone.Do("tap btnSubmit") + phone.Do("wait 2");
             Assert.Contains("toast: Mail Send Sucessufully", sent);
             Assert.Contains("txtname EditText \"\"\n  tvemail", sent);
             Assert.Contains("txtemail EditText \"\"\n  tccomment", sent);
@@ -65,9 +68,21 @@ namespace LORVELOR.Tests
         public void WithTheMailServerDownTheErrorIsToastedAndTheFieldsKept()
         {
             using Phone phone = Fill("Sara", "sara@example.com", "Hello");
-            string failed = phone.Do("tap btnSubmit");
+            string failed = phone.Do("tap btnSubmit") + phone.Do("wait 1");
             Assert.Contains("toast: System.Net.Mail.SmtpException", failed);
             Assert.Contains("txtcomments EditText \"Hello\"", failed);
+        }
+
+        [Fact]
+        public void TheFormAnswersWhileTheMailServerIsSlow()
+        {
+            using var silent = new TcpListener(IPAddress.Loopback, MenuTests.SmtpPort);
+            silent.Start();
+            using Phone phone = Fill("Sara", "sara@example.com", "Hello");
+            var clock = Stopwatch.StartNew();
+            phone.Do("tap btnSubmit");
+            Assert.Contains("txtname EditText \"Sami\"", phone.Do("type txtname Sami"));
+            Assert.True(clock.Elapsed < TimeSpan.FromSeconds(5), "the screen was held for " + clock.Elapsed);
         }
 
         [Fact]
