@@ -37,11 +37,16 @@ namespace LORVELOR
                 if (disimg != "")
                 {
                     ImageView bimg = FindViewById<ImageView>(Resource.Id.myButton);
+                    try
+                    {
+                        var decodedString = Convert.FromBase64String(disimg);
+                        Bitmap decodedByte = BitmapFactory.DecodeByteArray(decodedString, 0, decodedString.Length);
 
-                    var decodedString = Convert.FromBase64String(disimg);
-                    Bitmap decodedByte = BitmapFactory.DecodeByteArray(decodedString, 0, decodedString.Length);
-
-                    bimg.SetImageBitmap(decodedByte);
+                        bimg.SetImageBitmap(decodedByte);
+                    }
+                    catch (FormatException)
+                    {
+                    }
                 }
             }
             Button closebtn = FindViewById<Button>(Resource.Id.btnSubmit);

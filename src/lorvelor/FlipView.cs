@@ -191,8 +191,14 @@ namespace LORVELOR
             }
             catch (Exception e)
             {
-
+                Finish();
             }
+        }
+
+        protected override void OnDestroy()
+        {
+            _player.Release();
+            base.OnDestroy();
         }
     }
     public class Get_CardImages

@@ -80,7 +80,7 @@ namespace LORVELOR
                     }
                 }
             }
-            catch (WebException ex)
+            catch (Exception ex)
             {
 
             }

@@ -47,13 +47,19 @@ namespace Android.App
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
 
+        protected virtual void OnDestroy() { }
+
         public void SetContentView(int layoutResID) => ContentView = new LayoutInflater().Inflate(layoutResID, null, false);
 
         public T FindViewById<T>(int id) where T : View => ContentView?.FindViewById<T>(id);
 
         public void StartActivity(Intent intent) => Platform.Post(() => Platform.Launch(intent.Type));
 
-        public void Finish() => Platform.Activities.Remove(this);
+        public void Finish()
+        {
+            if (Platform.Activities.Remove(this))
+                OnDestroy();
+        }
     }
 
     public class Application : Context

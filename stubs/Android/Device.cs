@@ -51,6 +51,7 @@ namespace Android.Media
     {
         public string Name { get; private init; }
         public bool Looping { get; set; }
+        bool released;
 
         public static MediaPlayer Create(Context context, int resid) =>
             new MediaPlayer { Name = Path.GetFileNameWithoutExtension(Resources.File("Raw", resid)) };
@@ -61,7 +62,19 @@ namespace Android.Media
                 Platform.Playing.Add(this);
         }
 
-        public void Stop() => Platform.Playing.Remove(this);
+        // Fails on a released player, as Android's IllegalStateException does.
+        public void Stop()
+        {
+            if (released)
+                throw new InvalidOperationException("the player is released");
+            Platform.Playing.Remove(this);
+        }
+
+        public void Release()
+        {
+            Platform.Playing.Remove(this);
+            released = true;
+        }
     }
 }
 

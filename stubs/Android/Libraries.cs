@@ -19,7 +19,8 @@ namespace System.Json
 
         public static JsonValue Load(Stream stream) => Wrap(JsonNode.Parse(stream));
 
-        public virtual JsonValue this[string key] => Wrap(node[key]);
+        public virtual JsonValue this[string key] =>
+            node.AsObject().TryGetPropertyValue(key, out JsonNode value) ? Wrap(value) : throw new Collections.Generic.KeyNotFoundException(key);
 
         public virtual JsonValue this[int index] => Wrap(node[index]);
 

@@ -1,5 +1,5 @@
 // Stand-in for the card web service (service.svc) that the app calls: on loopback, it serves the cards of its data
-// file cards.json and counts likes and dislikes per card. Run: dotnet run --project stubs/CardService -- PORT
+// file cards.json (or the cards that a test hands it) and counts likes and dislikes per card. Run: dotnet run --project stubs/CardService -- PORT
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,7 +15,7 @@ namespace CardService
     {
         readonly HttpListener listener = new HttpListener();
         readonly Dictionary<string, (int Likes, int Dislikes)> counts = new Dictionary<string, (int Likes, int Dislikes)>();
-        readonly string cards = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "cards.json"));
+        readonly string cards;
 
         public static void Main(string[] args)
         {
@@ -24,8 +24,9 @@ namespace CardService
             Thread.Sleep(Timeout.Infinite);
         }
 
-        public Server(int port)
+        public Server(int port, string cards = null)
         {
+            this.cards = cards ?? File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "cards.json"));
             listener.Prefixes.Add($"http://127.0.0.1:{port}/");
             listener.Start();
             _ = Serve();

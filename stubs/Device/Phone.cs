@@ -131,7 +131,7 @@ namespace Device
                         if (Platform.Dialog != null)
                             Platform.Dialog = null;
                         else
-                            Platform.Activities.Remove(Platform.Activities.LastOrDefault());
+                            Platform.Activities.LastOrDefault()?.Finish();
                         return null;
                     });
                     break;

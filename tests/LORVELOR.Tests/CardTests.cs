@@ -28,6 +28,13 @@ namespace LORVELOR.Tests
         // Card N of cards.json is a PNG N pixels wide.
         static string Bitmap(Get_Card card) => $"bitmap {card.CardID}x1";
 
+        // The card service with just these cards, each with no image, in place of cards.json.
+        CardService.Server Serving(params string[] ids)
+        {
+            cards.Dispose();
+            return new CardService.Server(MenuTests.CardPort, "[" + string.Join(",", ids.Select(id => $"{{\"CardID\":\"{id}\",\"CardName\":\"Card {id}\",\"CardIamge\":\"\"}}")) + "]");
+        }
+
         [Fact]
         public void StartLoadsTheFirstTenCardsInTheServicesOrder()
         {
@@ -36,6 +43,39 @@ namespace LORVELOR.Tests
             Assert.Equal(Enumerable.Range(1, 10).Select(i => i.ToString()), InitialScreen.ban.Select(card => card.CardID));
             Assert.Equal("أكشن كارد", InitialScreen.ban[0].CardName);
             Assert.Equal("bitmap 10x1", Bitmap(InitialScreen.ban[9]));
+        }
+
+        [Fact]
+        public void StartLoadsEveryCardWhenTheServiceHasFewerThanTen()
+        {
+            using CardService.Server three = Serving("1", "2", "3");
+            using Phone phone = MenuTests.Start();
+            Assert.StartsWith("[MainActivity]", phone.Do("wait 3"));
+            Assert.Equal(new[] { "1", "2", "3" }, InitialScreen.ban.Select(card => card.CardID));
+        }
+
+        [Fact]
+        public void WithNoCardsTheSlideshowEndsAndItsAudioStops()
+        {
+            using CardService.Server none = Serving();
+            using Phone phone = MenuTests.Start();
+            phone.Do("wait 3");
+            phone.Do("tap myButton");
+            string menu = phone.Do("wait 7");
+            Assert.StartsWith("[MainActivity]", menu);
+            Assert.DoesNotContain("audio:", menu);
+        }
+
+        [Fact]
+        public void BackFromTheSlideshowStopsItsAudio()
+        {
+            using Phone phone = MenuTests.Start();
+            phone.Do("wait 3");
+            phone.Do("tap myButton");
+            Assert.Contains("audio: newaudio playing", phone.Do("wait 7"));
+            string menu = phone.Do("back");
+            Assert.StartsWith("[MainActivity]", menu);
+            Assert.DoesNotContain("audio:", menu);
         }
 
         [Fact]
