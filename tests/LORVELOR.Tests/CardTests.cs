@@ -45,6 +45,14 @@ namespace LORVELOR.Tests
             Assert.Equal("bitmap 10x1", Bitmap(InitialScreen.ban[9]));
         }
 
+        // Scans on the menu, then waits out the 6 s before the slideshow opens, and answers the screen.
+        static string Scanned(Phone phone)
+        {
+            phone.Do("wait 3");
+            phone.Do("tap myButton");
+            return phone.Do("wait 7");
+        }
+
         [Fact]
         public void StartLoadsEveryCardWhenTheServiceHasFewerThanTen()
         {
@@ -59,9 +67,7 @@ namespace LORVELOR.Tests
         {
             using CardService.Server none = Serving();
             using Phone phone = MenuTests.Start();
-            phone.Do("wait 3");
-            phone.Do("tap myButton");
-            string menu = phone.Do("wait 7");
+            string menu = Scanned(phone);
             Assert.StartsWith("[MainActivity]", menu);
             Assert.DoesNotContain("audio:", menu);
         }
@@ -70,9 +76,7 @@ namespace LORVELOR.Tests
         public void BackFromTheSlideshowStopsItsAudio()
         {
             using Phone phone = MenuTests.Start();
-            phone.Do("wait 3");
-            phone.Do("tap myButton");
-            Assert.Contains("audio: newaudio playing", phone.Do("wait 7"));
+            Assert.Contains("audio: newaudio playing", Scanned(phone));
             string menu = phone.Do("back");
             Assert.StartsWith("[MainActivity]", menu);
             Assert.DoesNotContain("audio:", menu);
