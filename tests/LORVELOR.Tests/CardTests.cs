@@ -13,15 +13,22 @@ namespace LORVELOR.Tests
 
         static Get_Card Shown => InitialScreen.ban[FlipView.getindex];
 
+        // Scans on the menu, then waits out the 6 s before the slideshow opens, and answers the screen.
+        static string Scanned(Phone phone)
+        {
+            phone.Do("wait 3");
+            phone.Do("tap myButton");
+            return phone.Do("wait 7");
+        }
+
         // Scans, then waits out the 6 s before the slideshow and its ten 1.2 s cards.
         static Phone OnCardPage(bool english)
         {
             Phone phone = MenuTests.Start();
             if (english)
                 phone.Do("tap BtnArabic");
-            phone.Do("wait 3");
-            phone.Do("tap myButton");
-            phone.Do("wait 21");
+            Scanned(phone);
+            phone.Do("wait 14");
             return phone;
         }
 
@@ -43,14 +50,6 @@ namespace LORVELOR.Tests
             Assert.Equal(Enumerable.Range(1, 10).Select(i => i.ToString()), InitialScreen.ban.Select(card => card.CardID));
             Assert.Equal("أكشن كارد", InitialScreen.ban[0].CardName);
             Assert.Equal("bitmap 10x1", Bitmap(InitialScreen.ban[9]));
-        }
-
-        // Scans on the menu, then waits out the 6 s before the slideshow opens, and answers the screen.
-        static string Scanned(Phone phone)
-        {
-            phone.Do("wait 3");
-            phone.Do("tap myButton");
-            return phone.Do("wait 7");
         }
 
         [Fact]
