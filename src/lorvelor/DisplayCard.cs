@@ -54,7 +54,7 @@ namespace LORVELOR
             closebtn.Typeface = font;
             if (InitialScreen.language == 0)
                 closebtn.Text = "إنتهى";
-            closebtn.Click += (e, @as) =>
+            closebtn.Click += (sender, e) =>
             {
 
                 var R_intent = new Intent(this, typeof(MainActivity));

@@ -24,10 +24,9 @@ namespace LORVELOR
             base.OnCreate(savedInstanceState);
             hde = 0;
             SetContentView(Resource.Layout.Main);
-            FlipView FVV = new FlipView();
 
 
-            ImageButton btn_Arb = FindViewById<ImageButton>(Resource.Id.btnrules);
+            ImageButton btnrules = FindViewById<ImageButton>(Resource.Id.btnrules);
 
             ImageButton btnfb = FindViewById<ImageButton>(Resource.Id.btnFeedback);
 
@@ -35,23 +34,23 @@ namespace LORVELOR
 
             if(InitialScreen.language==1)
             {
-                btn_Arb.SetImageResource(Resource.Drawable.Rulesbtn);
+                btnrules.SetImageResource(Resource.Drawable.Rulesbtn);
                 btnfb.SetImageResource(Resource.Drawable.FeebackBtn);
                 btnscan.SetImageResource(Resource.Drawable.scanbtn);
             }
             else
             {
-                btn_Arb.SetImageResource(Resource.Drawable.Rulesbtn_A);
+                btnrules.SetImageResource(Resource.Drawable.Rulesbtn_A);
                 btnfb.SetImageResource(Resource.Drawable.FeebackBtn_A);
                 btnscan.SetImageResource(Resource.Drawable.scanbtn_A);
             }
-            btn_Arb.Click += (e, @as) =>
+            btnrules.Click += (sender, e) =>
             {
 
                 var R_intent = new Intent(this, typeof(rules));
                 StartActivity(R_intent);
             };
-            btnfb.Click += (e, @as) =>
+            btnfb.Click += (sender, e) =>
             {
 
                 var F_intent = new Intent(this, typeof(Feedback));
