@@ -12,9 +12,9 @@ namespace LORVELOR
     {
         private Context context;
 
-        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle SavesInstanceState)
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
-            base.OnCreateView(inflater, container, SavesInstanceState);
+            base.OnCreateView(inflater, container, savedInstanceState);
 
             return inflater.Inflate(Resource.Layout.Description_Card_Dialog, container, false);
         }

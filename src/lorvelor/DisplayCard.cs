@@ -29,11 +29,11 @@ namespace LORVELOR
             likebtn.Click += Like;
             disbtn.Click += disLike;
             btnicon.Click += CatDialog;
-            List<Get_Card> adad = InitialScreen.ban;
-            if (adad != null)
+            List<Get_Card> cards = InitialScreen.ban;
+            if (cards != null)
             {
-                var nin = FlipView.getindex;
-                var disimg = adad[nin].CardIamge;
+                var index = FlipView.getindex;
+                var disimg = cards[index].CardIamge;
                 if (disimg != "")
                 {
                     ImageView bimg = FindViewById<ImageView>(Resource.Id.myButton);

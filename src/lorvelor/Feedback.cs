@@ -27,18 +27,18 @@ namespace LORVELOR
             btncl.Click += MethodSave;
             Android.Graphics.Typeface font= Android.Graphics.Typeface.CreateFromAsset(this.Assets, "Font/JF Flat regular.ttf");
             TextView head = FindViewById<TextView>(Resource.Id.textView1);
-            TextView nmae = FindViewById<TextView>(Resource.Id.tvname);
+            TextView name = FindViewById<TextView>(Resource.Id.tvname);
             TextView email = FindViewById<TextView>(Resource.Id.tvemail);
             TextView comment = FindViewById<TextView>(Resource.Id.tccomment);
             head.Typeface = font;
-            nmae.Typeface = font;
+            name.Typeface = font;
             email.Typeface = font;
             comment.Typeface = font;
             btncl.Typeface = font;
             if (InitialScreen.language == 0)
             {
                 head.Text = "قيمنا";
-                nmae.Text = "الإسم";
+                name.Text = "الإسم";
                 email.Text = "البريد الألكتروني";
                
                 comment.Text = "رسالة";

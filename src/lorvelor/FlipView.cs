@@ -34,7 +34,7 @@ namespace LORVELOR
             _player.Start();
             Load_Banners();
             img_Banner = FindViewById<ImageView>(Resource.Id.imgbanners);
-            img_Banner.Click += Displapage;
+            img_Banner.Click += Displaypage;
             if (MainActivity.hde == 1)
             {
 
@@ -43,9 +43,9 @@ namespace LORVELOR
             }
         }
 
-        private void Displapage(object sender, EventArgs e)
+        private void Displaypage(object sender, EventArgs e)
         {
-            var adad=InitialScreen.ban;
+            var cards=InitialScreen.ban;
         }
 
         private void Offerpage(object sender, EventArgs e)

@@ -66,13 +66,13 @@ namespace LORVELOR
 
                         for (int i = 0; i < 10; i++)
                         {
-                            Get_Card ccci = new Get_Card();
+                            Get_Card card = new Get_Card();
                             {
-                                ccci.CardIamge = jsonDoc["results"][i]["CardIamge"];
-                                ccci.CardID = jsonDoc["results"][i]["CardID"];
-                                ccci.CardName = jsonDoc["results"][i]["CardName"];
+                                card.CardIamge = jsonDoc["results"][i]["CardIamge"];
+                                card.CardID = jsonDoc["results"][i]["CardID"];
+                                card.CardName = jsonDoc["results"][i]["CardName"];
                             }
-                            ban.Add(ccci);
+                            ban.Add(card);
                         }
 
                         
