@@ -31,7 +31,7 @@ namespace LORVELOR
 
             if (InitialScreen.language == 0)
             {
-                ((TextView)this.View.FindViewById<Button>(Resource.Id.buttonClose)).Text = "انتهى";
+                this.View.FindViewById<Button>(Resource.Id.buttonClose).Text = "انتهى";
                 this.View.FindViewById<TextView>(Resource.Id.titleCard).Text = "وصف";
             }
 

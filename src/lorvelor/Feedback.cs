@@ -117,13 +117,13 @@ namespace LORVELOR
 
 
                             mail.Subject = "Card App Feedback";
-                            mail.Body = (str).ToString();
+                            mail.Body = str.ToString();
                             mail.IsBodyHtml = true;
                             smtpServer.Port = int.Parse(System.Environment.GetEnvironmentVariable("SMTP_PORT") ?? "587");
                             smtpServer.Credentials = new NetworkCredential("feedback@cardservice.example", System.Environment.GetEnvironmentVariable("SMTP_PASSWORD"));
                             smtpServer.EnableSsl = true;
                             await smtpServer.SendMailAsync(mail);
-                            Toast.MakeText((Android.App.Application.Context), "Mail Send Sucessufully", ToastLength.Short).Show();
+                            Toast.MakeText(Android.App.Application.Context, "Mail Send Sucessufully", ToastLength.Short).Show();
                             txtname.Text = string.Empty;
                             txtemail.Text = string.Empty;
                             txtcomment.Text = string.Empty;
@@ -131,7 +131,7 @@ namespace LORVELOR
                         }
                         catch (System.Exception rr)
                         {
-                            Toast.MakeText((Android.App.Application.Context), rr.ToString(), ToastLength.Long).Show();
+                            Toast.MakeText(Android.App.Application.Context, rr.ToString(), ToastLength.Long).Show();
                         }
 
                     }
@@ -150,19 +150,19 @@ namespace LORVELOR
                 {
                     if (txtname.Text == "")
                     {
-                        Toast.MakeText((Android.App.Application.Context), "Please Enter Name", ToastLength.Short).Show();
+                        Toast.MakeText(Android.App.Application.Context, "Please Enter Name", ToastLength.Short).Show();
                     }
 
 
                     else if (txtemail.Text == "")
                     {
-                        Toast.MakeText((Android.App.Application.Context), "Please Enter Email.", ToastLength.Short).Show();
+                        Toast.MakeText(Android.App.Application.Context, "Please Enter Email.", ToastLength.Short).Show();
                     }
 
 
                     else if (txtcomment.Text == "")
                     {
-                        Toast.MakeText((Android.App.Application.Context), "Please Enter Comments.", ToastLength.Short).Show();
+                        Toast.MakeText(Android.App.Application.Context, "Please Enter Comments.", ToastLength.Short).Show();
                     }
 
                 }
