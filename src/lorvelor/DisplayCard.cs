@@ -22,7 +22,7 @@ namespace LORVELOR
         {
             base.OnCreate(savedInstanceState);
             SetContentView(Resource.Layout.DisplayCard);
-            MainActivity.hde = 1;
+            MainActivity.cardDisplayed = 1;
             ImageButton likebtn = FindViewById<ImageButton>(Resource.Id.btnLike);
             ImageButton disbtn = FindViewById<ImageButton>(Resource.Id.btndislike);
             ImageButton btnicon = FindViewById<ImageButton>(Resource.Id.btnicon);

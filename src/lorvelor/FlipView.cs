@@ -35,7 +35,7 @@ namespace LORVELOR
             Load_Banners();
             img_Banner = FindViewById<ImageView>(Resource.Id.imgbanners);
             img_Banner.Click += Displaypage;
-            if (MainActivity.hde == 1)
+            if (MainActivity.cardDisplayed == 1)
             {
 
                 var intent = new Intent(this, typeof(DisplayCard));

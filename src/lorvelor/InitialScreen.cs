@@ -86,10 +86,10 @@ namespace LORVELOR
             }
            
            
-            LongRunningOperationAsync();
+            redirect_mainscreen();
         }
 
-        public async Task<int> LongRunningOperationAsync()
+        public async Task<int> redirect_mainscreen()
         {
             await Task.Delay(2000);
 

@@ -18,11 +18,11 @@ namespace LORVELOR
     public class MainActivity : Activity
     {
         int count = 1;
-        public static int hde = 0;
+        public static int cardDisplayed = 0;
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
-            hde = 0;
+            cardDisplayed = 0;
             SetContentView(Resource.Layout.Main);
 
 
