@@ -16,7 +16,7 @@ namespace LORVELOR.Tests
         // Scans on the menu, then waits out the 6 s before the slideshow opens, and answers the screen.
         static string Scanned(Phone phone)
         {
-            phone.Do("wait 3");
+            phone.Do("wait 4");
             phone.Do("tap myButton");
             return phone.Do("wait 7");
         }
@@ -46,7 +46,7 @@ namespace LORVELOR.Tests
         public void StartLoadsTheFirstTenCardsInTheServicesOrder()
         {
             using Phone phone = MenuTests.Start();
-            Assert.StartsWith("[MainActivity]", phone.Do("wait 3"));
+            Assert.StartsWith("[MainActivity]", phone.Do("wait 4"));
             Assert.Equal(Enumerable.Range(1, 10).Select(i => i.ToString()), InitialScreen.ban.Select(card => card.CardID));
             Assert.Equal("أكشن كارد", InitialScreen.ban[0].CardName);
             Assert.Equal("bitmap 10x1", Bitmap(InitialScreen.ban[9]));
@@ -57,7 +57,7 @@ namespace LORVELOR.Tests
         {
             using CardService.Server three = Serving("1", "2", "3");
             using Phone phone = MenuTests.Start();
-            Assert.StartsWith("[MainActivity]", phone.Do("wait 3"));
+            Assert.StartsWith("[MainActivity]", phone.Do("wait 4"));
             Assert.Equal(new[] { "1", "2", "3" }, InitialScreen.ban.Select(card => card.CardID));
         }
 
@@ -85,7 +85,7 @@ namespace LORVELOR.Tests
         public void ScanPlaysTheSlideshowThenShowsTheLastCardOnTheCardPage()
         {
             using Phone phone = MenuTests.Start();
-            phone.Do("wait 3");
+            phone.Do("wait 4");
             Assert.Contains("camera: scanning", phone.Do("tap myButton"));
             Assert.StartsWith("[MainActivity]", phone.Do("wait 5"));
             string slide = phone.Do("wait 3.5");

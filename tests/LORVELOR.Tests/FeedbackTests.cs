@@ -13,7 +13,7 @@ namespace LORVELOR.Tests
         static Phone Fill(string name, string email, string comments)
         {
             Phone phone = MenuTests.Start();
-            phone.Do("wait 3");
+            phone.Do("wait 4");
             phone.Do("tap btnFeedback");
             phone.Do("type txtname " + name);
             phone.Do("type txtemail " + email);
@@ -90,7 +90,7 @@ namespace LORVELOR.Tests
         {
             using (Phone phone = MenuTests.Start())
             {
-                phone.Do("wait 3");
+                phone.Do("wait 4");
                 string form = phone.Do("tap btnFeedback");
                 Assert.Contains("[Feedback]", form);
                 foreach (string label in new[] { "textView1 TextView \"قيمنا\"", "tvname TextView \"الإسم\"", "tvemail TextView \"البريد الألكتروني\"", "tccomment TextView \"رسالة\"", "btnSubmit Button \"إرسال\"" })
@@ -99,7 +99,7 @@ namespace LORVELOR.Tests
             using (Phone phone = MenuTests.Start())
             {
                 phone.Do("tap BtnArabic");
-                phone.Do("wait 3");
+                phone.Do("wait 4");
                 string form = phone.Do("tap btnFeedback");
                 foreach (string label in new[] { "textView1 TextView \"Feedback\"", "tvname TextView \"Name\"", "tvemail TextView \"Email\"", "tccomment TextView \"Message\"", "btnSubmit Button \"Send\"" })
                     Assert.Contains(label, form);

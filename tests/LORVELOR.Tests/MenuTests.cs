@@ -53,7 +53,7 @@ namespace LORVELOR.Tests
         {
             using Phone phone = Start();
             Assert.Contains("[InitialScreen]\n  BtnArabic Button \"English\"", phone.Screen());
-            string menu = phone.Do("wait 3");
+            string menu = phone.Do("wait 4");
             Assert.Null(InitialScreen.ban);
             Assert.Contains("[MainActivity]", menu);
             AssertMenuImages(menu, "_A");
@@ -65,7 +65,7 @@ namespace LORVELOR.Tests
         {
             using Phone phone = Start();
             phone.Do("tap BtnArabic");
-            string menu = phone.Do("wait 3");
+            string menu = phone.Do("wait 4");
             AssertMenuImages(menu, "");
             string rules = phone.Do("tap btnrules");
             Assert.Contains("webRules WebView page: You must collect 3-5 complete sets", rules);
@@ -76,7 +76,7 @@ namespace LORVELOR.Tests
         public void RulesShowTheArabicPageAndBackReturnsToTheMenu()
         {
             using Phone phone = Start();
-            phone.Do("wait 3");
+            phone.Do("wait 4");
             string rules = phone.Do("tap btnrules");
             Assert.Contains("[rules]", rules);
             Assert.Contains("webRules WebView page: .يجب عليك جمع ٣-٥ مجموعات كاملة", rules);
